@@ -1,0 +1,92 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace NicheTarget_Discovery
+{
+    /// <summary>
+    /// A FIFO of queued actions, run one at a time on a background thread.
+    /// </summary>
+    public class Tasker
+    {
+        public Queue<Action> Tasklist;
+
+        public bool Continue;
+
+
+        public DateTime TaskTimer;
+
+        public Tasker()
+        {
+            Continue = true;
+            Tasklist = new Queue<Action>();
+        }
+
+
+        public void Addaction(Action action)
+        {
+
+            Tasklist.Enqueue(action);
+
+        }
+
+
+        /// <summary>
+        /// The STA thread lets the caller return at once while Loopit drains the queue.
+        /// </summary>
+        public void Spiderit()
+        {
+
+            TaskTimer = DateTime.Now;
+
+            Thread t = new Thread(new ThreadStart(Loopit));
+
+            t.SetApartmentState(ApartmentState.STA);
+
+            t.Start();
+
+        }
+
+        private void Loopit()
+        {
+            var options = new ParallelOptions();
+            options.MaxDegreeOfParallelism = 4;
+            while (Continue)
+            {
+
+
+                if (Tasklist.Count > 0)
+                {
+                    try
+                    {
+
+                        // Any exception from an action ends the loop, and actions still queued are
+                        // never run.
+                        Parallel.Invoke(
+                       Tasklist.Dequeue()
+                       );
+
+
+                    }
+                    catch (Exception)
+                    {
+
+                        return;
+                    }
+                         
+
+                }
+
+                // If nothing resets TaskTimer for 10 seconds, the loop stops even if actions
+                // remain queued.
+                if (TaskTimer.AddSeconds(10) < DateTime.Now)
+                {
+                    Continue = false;
+                }
+                
+
+            }
+        }
+    }
+}
