@@ -76,7 +76,7 @@ namespace NicheTarget_Discovery
             if (keyword.Length > 150)
             {
                 MessageBox.Show("Your keyword is too long. Please try a smaller keyword", "Your keyword is too long. Please try a smaller keyword.");
-
+                return false;
             }
             int output;
 

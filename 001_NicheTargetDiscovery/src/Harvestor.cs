@@ -87,19 +87,18 @@ namespace NicheTarget_Discovery
                     Keywords.Add(new Globals.Keyword()
                     {
                         KWord = keyword.KWord,
+                        Level = keyword.Level,
                         Indepos = Keywords.Count,
                     });
 
-
-                }
-
-                 // This is the most recently added entry; it is the one just created only when the
-                 // branch above ran.
+                 // Only the entry just created is looked up; a repeated keyword queues nothing.
                  Globals.Keyword kwrd = Keywords[Keywords.Count-1];
                 
                 kwrd.GotChildren += GotChildrenEvent;
 
                 tasker.Addaction(kwrd.GetChidren);
+
+                }
                 
                 CurDepth = keyword.Level;
                 CurCount = Keywords.Count;
