@@ -50,27 +50,28 @@ namespace NicheTargetDiscovery.Tests
             Assert.NotEqual("HarvestWait", shown[0]);
         }
 
-        static List<Globals.Keyword> Harvest(int levels, int count)
+        static Harvestor Harvest(string seed, int levels, int count)
         {
-            Harvestor harvestor = new Harvestor("dog", levels, count);
+            Harvestor harvestor = new Harvestor(seed, levels, count);
             ManualResetEvent done = new ManualResetEvent(false);
             harvestor.Alldone += () => done.Set();
             harvestor.Harvest();
             Assert.True(done.WaitOne(30000));
-            return harvestor.Keywords;
+            return harvestor;
         }
 
         [Fact]
         public void LevelsAndCountBoundTheHarvest()
         {
             Stub.Lookups();
-            List<Globals.Keyword> oneLevel = Harvest(1, 20);
-            Assert.Equal(new[] { "dog" }.Concat(DogSuggestions), oneLevel.Select(k => k.KWord));
-            Assert.Equal(new[] { 0 }.Concat(Enumerable.Repeat(1, 10)), oneLevel.Select(k => k.Level));
+            Harvestor oneLevel = Harvest("dog", 1, 20);
+            Assert.Equal(new[] { "dog" }.Concat(DogSuggestions), oneLevel.Keywords.Select(k => k.KWord));
+            Assert.Equal(new[] { 0 }.Concat(Enumerable.Repeat(1, 10)), oneLevel.Keywords.Select(k => k.Level));
+            Assert.Equal(DogSuggestions, oneLevel.KeyMap.Children.Select(k => k.KWord));
             Stub.Lookups();
 
             // "dog training tips for puppies" is suggested for both "dog training" and "dog training tips".
-            List<Globals.Keyword> twoLevels = Harvest(2, 20);
+            List<Globals.Keyword> twoLevels = Harvest("dog", 2, 20).Keywords;
             string[] lookups = Stub.Lookups();
             Assert.Equal(new[] { "dog training tips for puppies", "dog food recipes" }, twoLevels.Skip(11).Select(k => k.KWord));
             Assert.All(twoLevels.Skip(11), k => Assert.Equal(2, k.Level));
@@ -78,7 +79,22 @@ namespace NicheTargetDiscovery.Tests
             Assert.Equal(12, lookups.Length);
 
             // The count is checked before a keyword's children are listed, so all of the seed's come.
-            Assert.Equal(11, Harvest(3, 5).Count);
+            Assert.Equal(11, Harvest("dog", 3, 5).Keywords.Count);
+
+            // "cat food" ends the earlier "cat treats and cat food" and is listed all the same.
+            Assert.Contains("cat food", Harvest("cat", 1, 20).Keywords.Select(k => k.KWord));
+        }
+
+        [Fact]
+        public void AFailedLookupLeavesTheQueuedOnesRunning()
+        {
+            Tasker tasker = new Tasker();
+            ManualResetEvent ran = new ManualResetEvent(false);
+            tasker.Addaction(() => { throw new System.Net.WebException(); });
+            tasker.Addaction(() => ran.Set());
+            tasker.Spiderit();
+            Assert.True(ran.WaitOne(5000));
+            tasker.Continue = false;
         }
     }
 }

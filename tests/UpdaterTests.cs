@@ -18,7 +18,7 @@ namespace NicheTargetDiscovery.Tests
         [Fact]
         public void CheckUpdateWritesTheUpdateFileAndStartsTheUpdater()
         {
-            string fields = "URL=http://updates.example/appcasts/keywordsjeet.xml|VERSION=1.7|PROCID=" + Process.GetCurrentProcess().Id;
+            string fields = "URL=https://updates.example/appcasts/keywordsjeet.xml|VERSION=1.7|PROCID=" + Process.GetCurrentProcess().Id;
             string printed = Path.GetTempFileName();
             // The updater inherits this process's standard output: point it at a file while it starts.
             using (FileStream file = File.OpenWrite(printed))

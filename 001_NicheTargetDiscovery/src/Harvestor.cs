@@ -80,18 +80,15 @@ namespace NicheTarget_Discovery
             if (Continue)
             {
                  // A keyword already listed in KeyTxt is not added to Keywords a second time.
-                 if (!KeyTxt.Contains(keyword.KWord+"/n"))
+                 if (!("/n" + KeyTxt).Contains("/n" + keyword.KWord + "/n"))
                 {
                     KeyTxt = KeyTxt + keyword.KWord + "/n";
 
-                    Keywords.Add(new Globals.Keyword()
-                    {
-                        KWord = keyword.KWord,
-                        Level = keyword.Level,
-                        Indepos = Keywords.Count,
-                    });
+                    // The keyword itself is listed, so its children also hang under KeyMap.
+                    keyword.Indepos = Keywords.Count;
+                    Keywords.Add(keyword);
 
-                 // Only the entry just created is looked up; a repeated keyword queues nothing.
+                 // Only the entry just listed is looked up; a repeated keyword queues nothing.
                  Globals.Keyword kwrd = Keywords[Keywords.Count-1];
                 
                 kwrd.GotChildren += GotChildrenEvent;
@@ -134,7 +131,7 @@ namespace NicheTarget_Discovery
             }
 
                 if (sender.Level < TargetLevel && Keywords.Count < TargetCount && tasker.Continue)
-                {                    foreach (Globals.Keyword kw in sender.Children) Process(kw);
+                {                    foreach (Globals.Keyword kw in sender.Children ?? new List<Globals.Keyword>()) Process(kw);
                 }
                  else
                  {

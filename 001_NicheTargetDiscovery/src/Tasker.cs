@@ -61,8 +61,7 @@ namespace NicheTarget_Discovery
                     try
                     {
 
-                        // Any exception from an action ends the loop, and actions still queued are
-                        // never run.
+                        // An exception from an action drops that action alone; the queue runs on.
                         Parallel.Invoke(
                        Tasklist.Dequeue()
                        );
@@ -71,8 +70,6 @@ namespace NicheTarget_Discovery
                     }
                     catch (Exception)
                     {
-
-                        return;
                     }
                          
 

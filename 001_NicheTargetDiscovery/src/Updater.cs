@@ -9,7 +9,7 @@ namespace NicheTarget_Discovery
         string procid = Process.GetCurrentProcess().Id.ToString();
 
         const string UPDATE_FILE = "jeetupdate.txt";
-        const string URL = "http://updates.example/appcasts/keywordsjeet.xml";
+        const string URL = "https://updates.example/appcasts/keywordsjeet.xml";
         const string VERSION = "1.7";
 
 
