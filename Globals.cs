@@ -53,7 +53,7 @@ namespace NicheTarget_Discovery
             /// The suggest answer is ["query", ["suggestion", ...]]. A failed request leaves
             /// Children empty, never null.
             /// </summary>
-            public void GetChidren()
+            public void GetChildren()
             {
                 List<Keyword> children = new List<Keyword>();
                 try

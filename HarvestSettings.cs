@@ -9,7 +9,7 @@ namespace NicheTarget_Discovery
     public class HarvestSettings : Form
     {
         private System.ComponentModel.IContainer components = null;
-        private WebBrowser contant;
+        private WebBrowser content;
 
         public HarvestSettings()
         {
@@ -105,8 +105,8 @@ namespace NicheTarget_Discovery
         {
             // The settings page calls btnGo and Cancel through window.external, which needs the
             // ComVisible attribute on the class.
-            contant.ObjectForScripting = this;
-            contant.Navigate(Globals.GetFilePath(@"harvest\harvestsettings.htm"));
+            content.ObjectForScripting = this;
+            content.Navigate(Globals.GetFilePath(@"harvest\harvestsettings.htm"));
         }
 
         protected override void Dispose(bool disposing)
@@ -121,19 +121,19 @@ namespace NicheTarget_Discovery
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(HarvestSettings));
-            this.contant = new System.Windows.Forms.WebBrowser();
+            this.content = new System.Windows.Forms.WebBrowser();
             this.SuspendLayout();
             // 
-            // contant
+            // content
             // 
-            this.contant.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.contant.Location = new System.Drawing.Point(0, 0);
-            this.contant.MinimumSize = new System.Drawing.Size(20, 20);
-            this.contant.Name = "contant";
-            this.contant.ScriptErrorsSuppressed = true;
-            this.contant.ScrollBarsEnabled = false;
-            this.contant.Size = new System.Drawing.Size(839, 441);
-            this.contant.TabIndex = 0;
+            this.content.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.content.Location = new System.Drawing.Point(0, 0);
+            this.content.MinimumSize = new System.Drawing.Size(20, 20);
+            this.content.Name = "content";
+            this.content.ScriptErrorsSuppressed = true;
+            this.content.ScrollBarsEnabled = false;
+            this.content.Size = new System.Drawing.Size(839, 441);
+            this.content.TabIndex = 0;
             // 
             // HarvestSettings
             // 
@@ -141,7 +141,7 @@ namespace NicheTarget_Discovery
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.White;
             this.ClientSize = new System.Drawing.Size(839, 441);
-            this.Controls.Add(this.contant);
+            this.Controls.Add(this.content);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.MaximizeBox = false;

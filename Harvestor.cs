@@ -93,7 +93,7 @@ namespace NicheTarget_Discovery
                 
                 kwrd.GotChildren += GotChildrenEvent;
 
-                tasker.Addaction(kwrd.GetChidren);
+                tasker.Addaction(kwrd.GetChildren);
 
                 }
                 

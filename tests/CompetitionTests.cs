@@ -20,7 +20,7 @@ namespace NicheTargetDiscovery.Tests
             string suggestUrl = Globals.SuggestUrl, searchUrl = Globals.SearchUrl;
             Globals.SuggestUrl = Globals.SearchUrl = "http://127.0.0.1:1/";
             Globals.Keyword keyword = new Globals.Keyword { KWord = "dog" };
-            keyword.GetChidren();
+            keyword.GetChildren();
             keyword.GetCompetition();
             Globals.SuggestUrl = suggestUrl;
             Globals.SearchUrl = searchUrl;
