@@ -16,7 +16,10 @@ namespace NicheTarget_Discovery
         /// TargetLevel and TargetCount bound the expansion. CurCount and CurDepth are the figures
         /// last passed to StatusUpdated.
         /// </summary>
-        Globals.Keyword _root = new Globals.Keyword();        public int TargetLevel;        public int TargetCount;        public int CurCount;
+        Globals.Keyword _root;
+        public int TargetLevel;
+        public int TargetCount;
+        public int CurCount;
         public int CurDepth;
         public List<Globals.Keyword> Keywords = new List<Globals.Keyword>();
         /// <summary>
@@ -88,12 +91,10 @@ namespace NicheTarget_Discovery
                     keyword.Indepos = Keywords.Count;
                     Keywords.Add(keyword);
 
-                 // Only the entry just listed is looked up; a repeated keyword queues nothing.
-                 Globals.Keyword kwrd = Keywords[Keywords.Count-1];
-                
-                kwrd.GotChildren += GotChildrenEvent;
+                 // Only the keyword just listed is looked up; a repeated keyword queues nothing.
+                keyword.GotChildren += GotChildrenEvent;
 
-                tasker.Addaction(kwrd.GetChildren);
+                tasker.Addaction(keyword.GetChildren);
 
                 }
                 
@@ -131,7 +132,8 @@ namespace NicheTarget_Discovery
             }
 
                 if (sender.Level < TargetLevel && Keywords.Count < TargetCount && tasker.Continue)
-                {                    foreach (Globals.Keyword kw in sender.Children ?? new List<Globals.Keyword>()) Process(kw);
+                {
+                    foreach (Globals.Keyword kw in sender.Children ?? new List<Globals.Keyword>()) Process(kw);
                 }
                  else
                  {

@@ -50,8 +50,6 @@ namespace NicheTarget_Discovery
 
         private void Loopit()
         {
-            var options = new ParallelOptions();
-            options.MaxDegreeOfParallelism = 4;
             while (Continue)
             {
 
